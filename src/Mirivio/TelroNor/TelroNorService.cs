@@ -1,0 +1,110 @@
+using MelveMex;
+using DaldeVia;
+using System;
+using Mirivio.Core;
+
+namespace Mirivio.TelroNor
+{
+    public class TelroNorService
+    {
+        private readonly MelveMex.IGM24IntegrationService clientTest = new MelveMex.GM24IntegrationServiceClient(MelveMex.GM24IntegrationServiceClient.EndpointConfiguration.GM24IntegrationService);
+        private readonly DaldeVia.IGM24IntegrationService clientProd = new DaldeVia.GM24IntegrationServiceClient();
+        private readonly RodzajKontaKIR rodzajKonta;
+
+        public TelroNorService(RodzajKontaKIR RodzajKonta)
+        {
+            rodzajKonta = RodzajKonta;
+        }
+
+        public string Generate(string Login, string Password, string TemplateName, string FolderName, string Xml, bool Encrypt, bool EncryptSpecified)
+        {
+            if (rodzajKonta == RodzajKontaKIR.Produkcyjne)
+            {
+                return clientProd.Generate(Login, Password, TemplateName, FolderName, Xml, Encrypt);
+            }
+            return clientTest.Generate(Login, Password, TemplateName, FolderName, Xml, Encrypt);
+        }
+
+        public string GenerateAndSend(string Login, string Password, string TemplateName, string FolderName, string Xml, bool Encrypt, bool EncryptSpecified, string DeliveryMethodCode, DateTime? SendingDate, bool SendingDateSpecified, bool SendXml, bool SendXmlSpecified)
+        {
+            if (rodzajKonta == RodzajKontaKIR.Produkcyjne)
+            {
+                return clientProd.GenerateAndSend(Login, Password, TemplateName, FolderName, Xml, Encrypt, DeliveryMethodCode, SendingDate, SendXml);
+            }
+            return clientTest.GenerateAndSend(Login, Password, TemplateName, FolderName, Xml, Encrypt, DeliveryMethodCode, SendingDate, SendXml);
+        }
+
+        public string GetSentDocumentsStatus(string Login, string Password, string name, string sourceID, string statusCode, DateTime? docDateFrom, bool docDateFromSpecified, DateTime? docDateTo, bool docDateToSpecified, DateTime? sendingDateFrom, bool sendingDateFromSpecified, DateTime? sendingDateTo, bool sendingDateToSpecified, DateTime? statusChangedFrom, bool statusChangedFromSpecified, DateTime? statusChangedTo, bool statusChangedToSpecified)
+        {
+            if (rodzajKonta == RodzajKontaKIR.Produkcyjne)
+            {
+                return clientProd.GetSentDocumentsStatus(Login, Password, name, sourceID, statusCode, docDateFrom, docDateTo, sendingDateFrom, sendingDateTo, statusChangedFrom, statusChangedTo);
+            }
+            return clientTest.GetSentDocumentsStatus(Login, Password, name, sourceID, statusCode, docDateFrom, docDateTo, sendingDateFrom, sendingDateTo, statusChangedFrom, statusChangedTo);
+        }
+
+        public string GetReceivedDocuments2(string Login, string Password, bool NotOnlyImported, bool NotImportedOnlySpecified, string TemplateName, string DocName, string StatusCode, DateTime? DocDateFrom, bool DocDateFromSpecified, DateTime? DocDateTo, bool DocDateToSpecified, DateTime? SendingDateFrom, bool SendingDateFromSpecified, DateTime? SendingDateTo, bool SendingDateToSpecified, DateTime? StatusChangedFrom, bool StatusChangedFromSpecified, DateTime? StatusChangedTo, bool StatusChangedToSpecified, bool IncludePDF, bool IncludePDFSpecified, bool IncludeXML, bool IncludeXMLSpecified, bool IncludeAttachments, bool IncludeAttachmentsSpecified)
+        {
+            if (rodzajKonta == RodzajKontaKIR.Produkcyjne)
+            {
+                return clientProd.GetReceivedDocuments2(Login, Password, NotOnlyImported, TemplateName, DocName, StatusCode, DocDateFrom, DocDateTo, SendingDateFrom, SendingDateTo, StatusChangedFrom, StatusChangedTo, IncludePDF, IncludeXML, IncludeAttachments);
+            }
+            return clientProd.GetReceivedDocuments2(Login, Password, NotOnlyImported, TemplateName, DocName, StatusCode, DocDateFrom, DocDateTo, SendingDateFrom, SendingDateTo, StatusChangedFrom, StatusChangedTo, IncludePDF, IncludeXML, IncludeAttachments);
+        }
+
+        public void ConfirmImport(string Login, string Password, Gm24DocumentID[] DocIds)
+        {
+            if (rodzajKonta == RodzajKontaKIR.Produkcyjne)
+            {
+                clientProd.ConfirmImport(Login, Password, Array.ConvertAll(DocIds, (Gm24DocumentID gdid) => (DaldeVia.DocumentID)gdid));
+            }
+            else
+            {
+                clientTest.ConfirmImport(Login, Password, Array.ConvertAll(DocIds, (Gm24DocumentID gdid) => (MelveMex.DocumentID)gdid));
+            }
+        }
+
+        public void ArchiveDocuments(string Login, string Password, Gm24DocumentID[] DocIds)
+        {
+            if (rodzajKonta == RodzajKontaKIR.Produkcyjne)
+            {
+                clientProd.ArchiveDocuments(Login, Password, Array.ConvertAll(DocIds, (Gm24DocumentID gdid) => (DaldeVia.DocumentID)gdid));
+            }
+            else
+            {
+                clientTest.ArchiveDocuments(Login, Password, Array.ConvertAll(DocIds, (Gm24DocumentID gdid) => (MelveMex.DocumentID)gdid));
+            }
+        }
+
+        public string GetForms(string Login, string Password, string[] Codes)
+        {
+            if (rodzajKonta == RodzajKontaKIR.Produkcyjne)
+            {
+                return clientProd.GetForms(Login, Password, Codes);
+            }
+            return clientTest.GetForms(Login, Password, Codes);
+        }
+
+        public void ConfirmFormsImport(string Login, string Password, string MsgId)
+        {
+            if (rodzajKonta == RodzajKontaKIR.Produkcyjne)
+            {
+                clientProd.ConfirmFormsImport(Login, Password, MsgId);
+            }
+            else
+            {
+                clientTest.ConfirmFormsImport(Login, Password, MsgId);
+            }
+        }
+
+        public byte[] GetDocumentImage(string Login, string Password, string DocId)
+        {
+            if (rodzajKonta == RodzajKontaKIR.Produkcyjne)
+            {
+                return clientProd.GetDocumentImage(Login, Password, new DaldeVia.DocumentID() { SourceID = DocId });
+            }
+            return clientTest.GetDocumentImage(Login, Password, new MelveMex.DocumentID() { SourceID = DocId });
+        }
+
+    }
+}
