@@ -1,7 +1,6 @@
 using Mirivio.Business;
 using Mirivio.Business.UI;
 using Mirivio.Commands;
-using Mirivio.TelroNor.virtualSMU;
 using Mirivio.Tools;
 using System;
 using System.Collections.Generic;
@@ -77,9 +76,9 @@ namespace Mirivio.TelroNor
                 {
                     var fileName = document.Numer.ToLower().Replace("\\", "").Replace("/","").Replace(":","").Replace("*","").Replace("?","").Replace("\"","").Replace("<","").Replace(">","").Replace("|","").Replace(" ","");
                     if (Module.Config.Ogólne.PobierajXml)
-                        File.WriteAllText(string.Format($"{Module.Config.Ogólne.KatalogPobranych}\\{fileName}.xml"), System.Text.Encoding.UTF8.GetString(document.Dane));
+                        File.WriteAllText(Path.Combine(Module.Config.Ogólne.KatalogPobranych, fileName + ".xml"), System.Text.Encoding.UTF8.GetString(document.Dane));
                     if (Module.Config.Ogólne.PobierajPdf)
-                        File.WriteAllBytes(string.Format($"{Module.Config.Ogólne.KatalogPobranych}\\{fileName}.pdf"), document.PDF);
+                        File.WriteAllBytes(Path.Combine(Module.Config.Ogólne.KatalogPobranych, fileName + ".pdf"), document.PDF);
                     if (Module.Config.Ogólne.PobierajXml || Module.Config.Ogólne.PobierajPdf)
                     {
                         ids.Add(new Gm24DocumentID() { GM24ID = document.ID.ToString() });

@@ -2,7 +2,6 @@ using Mirivio.Business;
 using Mirivio.Business.UI;
 using Mirivio.Commands;
 using Mirivio.Core;
-using Mirivio.TelroNor.virtualSMU;
 using Mirivio.Handel;
 using Mirivio.Tools;
 using Mirivio.Types;

@@ -129,7 +129,7 @@ namespace Mirivio.TelroNor
                 files.CreatePdf();
 
                 Gm24DefDokHan DefinicjaExt = _module.Gm24DefsDokHan.WgDefinicja[dokument.Definicja];
-                SignReq = _module.Config.Ogólne.PodpisywanieDokumentow == PodpisywanieDokumentow.Brak || (_module.Config.Ogólne.PodpisywanieDokumentow == PodpisywanieDokumentow.eFaktury && Rodzaj(dokument, DefinicjaExt) == EDokumentRodzaj.Faktura);
+                SignReq = _module.Config.Ogólne.PodpisywanieDokumentow == PodpisywanieDokumentow.Wszystkie || (_module.Config.Ogólne.PodpisywanieDokumentow == PodpisywanieDokumentow.eFaktury && Rodzaj(dokument, DefinicjaExt) == EDokumentRodzaj.Faktura);
                 if (SignReq)
                 {
                     _signer.SignFile(files.PdfFile, _module.Config.Ogólne.ZnakowanieCzasem);
@@ -248,7 +248,7 @@ namespace Mirivio.TelroNor
 
         public static EDokumentRodzaj Rodzaj(DokumentHandlowy Dokument, Gm24DefDokHan DefDokHandlowegoExt)
         {
-            return DefDokHandlowegoExt.Sprzedaz && Dokument.Kontrahent != null && Dokument.Kontrahent.EFaktura == EFaktura.Faktura && Dokument.Kontrahent.EFakturaOkres.Contains(Dokument.Data) ? EDokumentRodzaj.Faktura : EDokumentRodzaj.Fiskal;
+            return DefDokHandlowegoExt.Sprzedaz && Dokument.Kontrahent != null && Dokument.Kontrahent.EFaktura == EFaktura.Elektroniczna && Dokument.Kontrahent.EFakturaOkres.Contains(Dokument.Data) ? EDokumentRodzaj.Faktura : EDokumentRodzaj.Fiskal;
         }
 
         #region Update
@@ -260,7 +260,7 @@ namespace Mirivio.TelroNor
                 using (ITransaction t = _session.Logout(true))
                 {
                     ((ISignable)Dokument).Signed = files.IsPdfFileSigned;
-                    Dokument.EDokumentInfo.Status = metoda == MetodaWysylki.Generate ? EDokumentStatus.Wyslany : EDokumentStatus.Potwierdzony;
+                    Dokument.EDokumentInfo.Status = metoda == MetodaWysylki.Generate ? EDokumentStatus.WyslanoWeWlasnymZakresie : EDokumentStatus.WyslanoWZakresieKontrahenta;
                     Dokument.EDokumentInfo.Rodzaj = Rodzaj(Dokument, DefinicjaExt);
                     Dokument.EDokumentInfo.StatusData = Date.Now;
                     Dokument.EDokumentInfo.Archiwum = EDokumentArchiwum.ToDo;

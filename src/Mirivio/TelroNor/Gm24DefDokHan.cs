@@ -1,4 +1,3 @@
-using Mirivio.Business.Db;
 using Mirivio.Core;
 using Mirivio.Handel;
 using Mirivio.Magazyny;
@@ -91,7 +90,7 @@ namespace Mirivio.TelroNor
 		public new string Wzorzec {
 			get {
 				switch (RodzajWydruku) {
-					case RodzajWydruku.Standardowy:
+					case RodzajWydruku.Domyślny:
 						return DOMYSLNY_WZORZEC_WYDRUKU;
 					case RodzajWydruku.WgCechy:
 						return "";

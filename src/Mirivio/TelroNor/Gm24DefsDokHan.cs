@@ -36,7 +36,7 @@ namespace Mirivio.TelroNor
                 result = dd.SzablonDokumentuDomyslny;
                 if (dd.Sprzedaz)
                 {
-                    if (Row.Kontrahent != null && Row.Kontrahent.EFaktura == Core.EFaktura.EFaktura && Row.Kontrahent.EFakturaOkres.Contains(Row.Data))
+                    if (Row.Kontrahent != null && Row.Kontrahent.EFaktura == Core.EFaktura.Elektroniczna && Row.Kontrahent.EFakturaOkres.Contains(Row.Data))
                     {
                         if (Row.Korekta) 
                         {

@@ -34,7 +34,7 @@ namespace Mirivio.TelroNor
         public bool IsVisibleExecRow()
         {
             if (!Gm24LicenceService.IsAddinLicence(Context.Session)) return false;
-            if (SignedRow.Kontrahent == null || !SignedRow.Zatwierdzony || SignedRow.EDokumentInfo.Podpisany || SignedRow.EDokumentInfo.Status != EDokumentStatus.Default)
+            if (SignedRow.Kontrahent == null || !SignedRow.Zatwierdzony || SignedRow.EDokumentInfo.Podpisany || SignedRow.EDokumentInfo.Status != EDokumentStatus.Niewysłane)
             {
                 return false;
             }
@@ -46,12 +46,12 @@ namespace Mirivio.TelroNor
             }
             if (!Module.Config.Ogólne.WysylkaWszystkichDokumentow)
             {
-                if (SignedRow.Kontrahent == null || SignedRow.Kontrahent.EFaktura != EFaktura.Faktura || !SignedRow.Kontrahent.EFakturaOkres.Contains(SignedRow.Data))
+                if (SignedRow.Kontrahent == null || SignedRow.Kontrahent.EFaktura != EFaktura.Elektroniczna || !SignedRow.Kontrahent.EFakturaOkres.Contains(SignedRow.Data))
                 {
                     return false;
                 }
             }
-            return Module.Config.Ogólne.PodpisywanieDokumentow == PodpisywanieDokumentow.Brak || Module.Config.Ogólne.PodpisywanieDokumentow == PodpisywanieDokumentow.eFaktury && FileSigner.Rodzaj(SignedRow, dodef) == EDokumentRodzaj.Faktura;
+            return Module.Config.Ogólne.PodpisywanieDokumentow == PodpisywanieDokumentow.Wszystkie || Module.Config.Ogólne.PodpisywanieDokumentow == PodpisywanieDokumentow.eFaktury && FileSigner.Rodzaj(SignedRow, dodef) == EDokumentRodzaj.Faktura;
         }
         #endregion
 

@@ -6,7 +6,6 @@ using Mirivio.Types;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
-using Mirivio.TelroNor.virtualSMU;
 using Mirivio.Tools;
 
 

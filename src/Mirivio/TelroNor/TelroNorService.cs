@@ -34,13 +34,13 @@ namespace Mirivio.TelroNor
             return clientTest.GenerateAndSend(Login, Password, TemplateName, FolderName, Xml, Encrypt, DeliveryMethodCode, SendingDate, SendXml);
         }
 
-        public string GetSentDocumentsStatus(string Login, string Password, string name, string sourceID, string statusCode, DateTime? docDateFrom, bool docDateFromSpecified, DateTime? docDateTo, bool docDateToSpecified, DateTime? sendingDateFrom, bool sendingDateFromSpecified, DateTime? sendingDateTo, bool sendingDateToSpecified, DateTime? statusChangedFrom, bool statusChangedFromSpecified, DateTime? statusChangedTo, bool statusChangedToSpecified)
+        public string GetSentDocumentsStatus(string Login, string Password, string numer, string identyfikator, string synchronizacjaId, DateTime? dataUtworzenia_Od, bool zAktualizacja_Do, DateTime? dataUtworzenia_Do, bool zDataOperacji, DateTime? dataOperacji_Od, bool zGmTransactionId, DateTime? dataGmTransactionId_Od, bool zGmTransactionId_Do, DateTime? dataGmTransactionId_Do, bool zId, DateTime? transactionId, bool zId_Do)
         {
             if (rodzajKonta == RodzajKontaKIR.Produkcyjne)
             {
-                return clientProd.GetSentDocumentsStatus(Login, Password, name, sourceID, statusCode, docDateFrom, docDateTo, sendingDateFrom, sendingDateTo, statusChangedFrom, statusChangedTo);
+                return clientProd.GetSentDocumentsStatus(Login, Password, numer, identyfikator, synchronizacjaId, dataUtworzenia_Od, dataUtworzenia_Do, dataOperacji_Od, dataGmTransactionId_Od, dataGmTransactionId_Do, transactionId);
             }
-            return clientTest.GetSentDocumentsStatus(Login, Password, name, sourceID, statusCode, docDateFrom, docDateTo, sendingDateFrom, sendingDateTo, statusChangedFrom, statusChangedTo);
+            return clientTest.GetSentDocumentsStatus(Login, Password, numer, identyfikator, synchronizacjaId, dataUtworzenia_Od, dataUtworzenia_Do, dataOperacji_Od, dataGmTransactionId_Od, dataGmTransactionId_Do, transactionId);
         }
 
         public string GetReceivedDocuments2(string Login, string Password, bool NotOnlyImported, bool NotImportedOnlySpecified, string TemplateName, string DocName, string StatusCode, DateTime? DocDateFrom, bool DocDateFromSpecified, DateTime? DocDateTo, bool DocDateToSpecified, DateTime? SendingDateFrom, bool SendingDateFromSpecified, DateTime? SendingDateTo, bool SendingDateToSpecified, DateTime? StatusChangedFrom, bool StatusChangedFromSpecified, DateTime? StatusChangedTo, bool StatusChangedToSpecified, bool IncludePDF, bool IncludePDFSpecified, bool IncludeXML, bool IncludeXMLSpecified, bool IncludeAttachments, bool IncludeAttachmentsSpecified)
@@ -49,7 +49,7 @@ namespace Mirivio.TelroNor
             {
                 return clientProd.GetReceivedDocuments2(Login, Password, NotOnlyImported, TemplateName, DocName, StatusCode, DocDateFrom, DocDateTo, SendingDateFrom, SendingDateTo, StatusChangedFrom, StatusChangedTo, IncludePDF, IncludeXML, IncludeAttachments);
             }
-            return clientProd.GetReceivedDocuments2(Login, Password, NotOnlyImported, TemplateName, DocName, StatusCode, DocDateFrom, DocDateTo, SendingDateFrom, SendingDateTo, StatusChangedFrom, StatusChangedTo, IncludePDF, IncludeXML, IncludeAttachments);
+            return clientTest.GetReceivedDocuments2(Login, Password, NotOnlyImported, TemplateName, DocName, StatusCode, DocDateFrom, DocDateTo, SendingDateFrom, SendingDateTo, StatusChangedFrom, StatusChangedTo, IncludePDF, IncludeXML, IncludeAttachments);
         }
 
         public void ConfirmImport(string Login, string Password, Gm24DocumentID[] DocIds)

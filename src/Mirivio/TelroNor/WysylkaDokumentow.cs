@@ -78,11 +78,11 @@ namespace Mirivio.TelroNor
         {
             get
             {
-                return Kontrahent != null && Kontrahent.EFaktura == Core.EFaktura.EFaktura;
+                return Kontrahent != null && Kontrahent.EFaktura == Core.EFaktura.Elektroniczna;
             }
             set
             {
-                Kontrahent.EFaktura = value ? Core.EFaktura.EFaktura : Core.EFaktura.Brak;
+                Kontrahent.EFaktura = value ? Core.EFaktura.Elektroniczna : Core.EFaktura.Brak;
                 WysylkaDokumentow = (WysylkaDokumentow)(value ? 1 : 0);
             }
         }
@@ -168,7 +168,7 @@ namespace Mirivio.TelroNor
                     if (!Empty)
                         return _gm24K.eFakturaGM24;
                     else
-                        return Kontrahent.EFaktura == Core.EFaktura.EFaktura;
+                        return Kontrahent.EFaktura == Core.EFaktura.Elektroniczna;
                 }
             }
 
