@@ -7,8 +7,8 @@ namespace Mirivio.TelroNor
 {
     public class TelroNorService
     {
-        private readonly MelveMex.IGM24IntegrationService clientTest = new MelveMex.GM24IntegrationServiceClient(MelveMex.GM24IntegrationServiceClient.EndpointConfiguration.GM24IntegrationService);
-        private readonly DaldeVia.IGM24IntegrationService clientProd = new DaldeVia.GM24IntegrationServiceClient();
+        private readonly MelveMex.IGM24IntegrationService clientTest = string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GM24_URL")) ? new MelveMex.GM24IntegrationServiceClient(MelveMex.GM24IntegrationServiceClient.EndpointConfiguration.GM24IntegrationService) : new MelveMex.GM24IntegrationServiceClient(MelveMex.GM24IntegrationServiceClient.EndpointConfiguration.GM24IntegrationService, Environment.GetEnvironmentVariable("GM24_URL"));
+        private readonly DaldeVia.IGM24IntegrationService clientProd = string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GM24_URL")) ? new DaldeVia.GM24IntegrationServiceClient() : new DaldeVia.GM24IntegrationServiceClient(DaldeVia.GM24IntegrationServiceClient.EndpointConfiguration.GM24IntegrationService, Environment.GetEnvironmentVariable("GM24_URL"));
         private readonly RodzajKontaKIR rodzajKonta;
 
         public TelroNorService(RodzajKontaKIR RodzajKonta)
