@@ -1,9 +1,14 @@
 // Stand-in for the TelroNor GM24 PDF signer library (GM24PDFSigner): lists the current user's
-// certificates that hold a private key, selects one by serial number, and signs PDF files with it.
+// certificates that hold a private key, selects one by serial number, and signs PDF files in place
+// with it. It does not: log in to GM24 (Authenticate keeps the login and password as given), ask a
+// card for its PIN (the key comes from the certificate store), or add a time stamp (the flag is kept).
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
+using iTextSharp.text.pdf;
+using Org.BouncyCastle.Security;
 
 namespace GM24PDFSigner
 {
@@ -43,6 +48,21 @@ namespace GM24PDFSigner
                 ?? throw new InvalidOperationException("Brak certyfikatu o numerze " + serialNumber + ".");
         }
 
-        public void SignFile(string fileName, bool timeStamp) => throw new NotImplementedException();
+        public bool TimeStamp { get; private set; }
+
+        public void SignFile(string fileName, bool timeStamp)
+        {
+            if (certificate == null)
+                throw new InvalidOperationException("Nie wybrano certyfikatu do podpisu.");
+            TimeStamp = timeStamp;
+            var podpisany = new MemoryStream();
+            var reader = new PdfReader(File.ReadAllBytes(fileName));
+            var stamper = PdfStamper.CreateSignature(reader, podpisany, '\0');
+            stamper.SignatureAppearance.SetCrypto(DotNetUtilities.GetKeyPair(certificate.GetRSAPrivateKey()).Private,
+                new[] { DotNetUtilities.FromX509Certificate(certificate) }, null, PdfSignatureAppearance.WincerSigned);
+            stamper.Close();
+            reader.Close();
+            File.WriteAllBytes(fileName, podpisany.ToArray());
+        }
     }
 }

@@ -1,10 +1,13 @@
 // Stand-in for the Mirivio ERP host's core module (Mirivio.Core): XML schemas, dictionaries,
 // contact data and the e-invoice enums. The XML export (DefXmlNag.ProcessExport) is the host's
-// and is not rebuilt here.
+// and is not rebuilt: the stand-in writes the source document as one XML element.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using Mirivio.Business;
+using Mirivio.Handel;
 
 namespace Mirivio.Core
 {
@@ -85,7 +88,22 @@ namespace Mirivio.Core
 
         public PropertyCalculator GetPropertyCalculator(DefXmlElem elem, object parent) => new PropertyCalculator(this);
 
-        public void ProcessExport(ImportExportInfo info) => throw new NotImplementedException();
+        /// <summary>Writes the source document with its ID as Identyfikator, number, date, the contractor's NIP and
+        /// each EXTERNAL_PARAM_* value; a value that names a file goes in as its bytes in base64.</summary>
+        public void ProcessExport(ImportExportInfo info)
+        {
+            var dokument = (DokumentHandlowy)info.SourceRow;
+            var xml = new XElement("Dokument",
+                new XElement("Identyfikator", dokument.ID),
+                new XElement("Numer", dokument.Numer.NumerPelny),
+                new XElement("Data", dokument.Data.ToString()),
+                new XElement("NIP", dokument.Kontrahent?.EuVAT));
+            lock (Parametry)
+                foreach (var parametr in Parametry.Where(p => p.Key.StartsWith("EXTERNAL_PARAM_")))
+                    xml.Add(new XElement(parametr.Key.Substring("EXTERNAL_PARAM_".Length),
+                        parametr.Value is string plik && File.Exists(plik) ? Convert.ToBase64String(File.ReadAllBytes(plik)) : parametr.Value));
+            xml.Save(info.FileName);
+        }
 
         public override string ToString() => Nazwa;
     }

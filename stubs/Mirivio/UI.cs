@@ -1,9 +1,13 @@
 // Stand-in for the Mirivio ERP host's user interface contracts (Mirivio.Business.UI): messages,
 // committable and approvable forms, and the report service. The report renderer is the host's
-// and is not rebuilt here.
+// and is not rebuilt: the stand-in writes a one-page PDF with the document's number, date,
+// contractor and the template's name.
 using System;
 using System.IO;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
 using Mirivio.Business;
+using Mirivio.Handel;
 
 namespace Mirivio.Business.UI
 {
@@ -55,6 +59,21 @@ namespace Mirivio.Business.UI
 
     class ReportService : IReportService
     {
-        public Stream GenerateReport(ReportResult result) => throw new NotImplementedException();
+        public Stream GenerateReport(ReportResult result)
+        {
+            var dokument = result.Context.Get<DokumentHandlowy>();
+            var pdf = new MemoryStream();
+            var strona = new Document(PageSize.A4);
+            var writer = PdfWriter.GetInstance(strona, pdf);
+            writer.CloseStream = false;
+            strona.Open();
+            strona.Add(new Paragraph("Dokument " + dokument.Numer.NumerPelny));
+            strona.Add(new Paragraph("Data " + dokument.Data));
+            strona.Add(new Paragraph("Kontrahent " + dokument.Kontrahent?.Nazwa));
+            strona.Add(new Paragraph("Wzorzec " + result.TemplateFileName));
+            strona.Close();
+            pdf.Position = 0;
+            return pdf;
+        }
     }
 }
