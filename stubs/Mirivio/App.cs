@@ -3,7 +3,6 @@
 // extension interfaces. Plain and in memory: only what the TelroNor add-in calls.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
@@ -206,7 +205,7 @@ namespace Mirivio.Business.App
                 Selektor = SelektorDefXml.DokHandlowy,
                 TableName = "DokHandlowe"
             });
-            core.RodzajeKontaktow.AddRow(new RodzajKontaktu { Guid = RodzajeKontaktow.AdresEmail, Nazwa = "Adres e-mail" });
+            core.RodzajeKontaktow.AddRow(new RodzajKontaktu { Guid = RodzajeKontaktow.AdresEmail });
             core.Slowniki.AddRow(new ElementSlownika { Kategoria = "CeleKontaktow", Nazwa = "eFaktura" });
             core.Slowniki.AddRow(new ElementSlownika { Kategoria = "CeleKontaktow", Nazwa = "eFakturaCC" });
             var handel = HandelModule.GetInstance(session);

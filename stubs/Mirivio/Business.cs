@@ -274,7 +274,7 @@ namespace Mirivio.Business
         public RowNotFoundException(object key) : base("Nie znaleziono wiersza: " + key + ".") { }
     }
 
-    public abstract class TableKey : IEnumerable
+    public abstract class TableKey
     {
         protected TableKey(Table table) { Table = table; }
 
@@ -288,8 +288,6 @@ namespace Mirivio.Business
                 var data = GetData(row, row.GetRecordForKey());
                 return values.Select((v, i) => Equals(v, data[i])).All(x => x);
             });
-
-        public IEnumerator GetEnumerator() => Table.GetEnumerator();
     }
 
     public abstract class Key<T> : TableKey where T : Row

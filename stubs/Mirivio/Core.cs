@@ -44,8 +44,7 @@ namespace Mirivio.Core
 
     public class DefXmlElem
     {
-        internal DefXmlElem(DefXmlNag nag) { Nag = nag; }
-        public DefXmlNag Nag { get; }
+        internal DefXmlElem() { }
     }
 
     public class PropertyCalculator
@@ -84,7 +83,7 @@ namespace Mirivio.Core
         public SelektorDefXml Selektor { get; set; }
         public string TableName { get; set; }
         public bool Blokada { get; set; }
-        public DefXmlElem DefXmlElemRoot => new DefXmlElem(this);
+        public DefXmlElem DefXmlElemRoot => new DefXmlElem();
 
         public PropertyCalculator GetPropertyCalculator(DefXmlElem elem, object parent) => new PropertyCalculator(this);
 
@@ -140,10 +139,7 @@ namespace Mirivio.Core
             new Indexer<string, string, ElementSlownika>((kategoria, nazwa) => Where(e => e.Kategoria == kategoria && e.Nazwa == nazwa).GetNext());
     }
 
-    public class RodzajKontaktu : GuidedRow
-    {
-        public string Nazwa { get; set; }
-    }
+    public class RodzajKontaktu : GuidedRow { }
 
     public class RodzajeKontaktow : GuidedTable<RodzajKontaktu>
     {

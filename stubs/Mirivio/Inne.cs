@@ -40,11 +40,7 @@ namespace Mirivio.Magazyny
         public MagazynyModule(Session session) : base(session) { }
     }
 
-    public class Magazyn : GuidedRow
-    {
-        public string Symbol { get; set; }
-        public override string ToString() => Symbol;
-    }
+    public class Magazyn : GuidedRow { }
 }
 
 namespace Mirivio.Types
