@@ -55,6 +55,9 @@ namespace GM24Service
         static string Wartosc(XElement xml, string nazwa) =>
             xml?.DescendantsAndSelf().FirstOrDefault(e => e.Name.LocalName == nazwa && !e.HasElements)?.Value;
 
+        static DateTime? DataDokumentu(XElement xml) =>
+            DateTime.TryParse(Wartosc(xml, "Data"), CultureInfo.InvariantCulture, DateTimeStyles.None, out var data) ? data : null;
+
         static string Data(DateTime data) => data.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 
         public string Generate(string login, string password, string templateName, string folderName, string xml, bool encrypt) =>
@@ -110,7 +113,7 @@ namespace GM24Service
                 {
                     Identyfikator = Uri.UnescapeDataString(Path.GetFileName(plik)),
                     Numer = Wartosc(xml, "Numer"),
-                    Data = DateTime.TryParse(Wartosc(xml, "Data"), CultureInfo.InvariantCulture, DateTimeStyles.None, out var data) ? data : null,
+                    Data = DataDokumentu(xml),
                     Kod = File.ReadAllText(status).Trim(),
                     Wyslania = File.GetLastWriteTime(plik + ".xml"),
                     Zmiany = File.GetLastWriteTime(status)
@@ -174,7 +177,7 @@ namespace GM24Service
                     Id = (BitConverter.ToInt64(SHA256.HashData(Encoding.UTF8.GetBytes(Path.GetFileName(plik)))) & long.MaxValue).ToString(),
                     Identyfikator = Wartosc(xml, "Identyfikator"),
                     Numer = Wartosc(xml, "Numer") ?? Path.GetFileName(plik),
-                    Data = DateTime.TryParse(Wartosc(xml, "Data"), CultureInfo.InvariantCulture, DateTimeStyles.None, out var data) ? data : File.GetLastWriteTime(pdf),
+                    Data = DataDokumentu(xml) ?? File.GetLastWriteTime(pdf),
                     Xml = xml
                 };
             });
