@@ -25,7 +25,7 @@ namespace Mirivio.TelroNor.Tests
             nasluch.Start();
             var port = ((IPEndPoint)nasluch.LocalEndpoint).Port;
             nasluch.Stop();
-            var adres = "http://127.0.0.1:" + port;
+            var adres = "https://127.0.0.1:" + port;
             app = GM24Serwer.Start(adres, Katalog, Login, Haslo).GetAwaiter().GetResult();
             Environment.SetEnvironmentVariable("GM24_URL", adres + GM24Serwer.Sciezka);
         }

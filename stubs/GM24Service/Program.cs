@@ -1,6 +1,6 @@
 // Stand-in for the TelroNor GM24 SOAP service: started as a program with its address, its data
 // folder and the account's login and password, e.g.
-//   dotnet run --project stubs/GM24Service -- http://127.0.0.1:5024 /tmp/gm24 demo haslo
+//   dotnet run --project stubs/GM24Service -- https://127.0.0.1:5024 /tmp/gm24 demo haslo
 using System;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Hosting;

@@ -7,7 +7,7 @@ namespace Mirivio.TelroNor
 {
     public class TelroNorService
     {
-        private readonly MelveMex.IGM24IntegrationService clientTest = string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GM24_URL")) ? new MelveMex.GM24IntegrationServiceClient(MelveMex.GM24IntegrationServiceClient.EndpointConfiguration.GM24IntegrationService) : new MelveMex.GM24IntegrationServiceClient(MelveMex.GM24IntegrationServiceClient.EndpointConfiguration.GM24IntegrationService, Environment.GetEnvironmentVariable("GM24_URL"));
+        private readonly MelveMex.IGM24IntegrationService clientTest = string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GM24_URL")) ? new MelveMex.GM24IntegrationServiceClient(MelveMex.GM24IntegrationServiceClient.EndpointConfiguration.GM24IntegrationService1) : new MelveMex.GM24IntegrationServiceClient(MelveMex.GM24IntegrationServiceClient.EndpointConfiguration.GM24IntegrationService1, Environment.GetEnvironmentVariable("GM24_URL"));
         private readonly DaldeVia.IGM24IntegrationService clientProd = string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GM24_URL")) ? new DaldeVia.GM24IntegrationServiceClient() : new DaldeVia.GM24IntegrationServiceClient(DaldeVia.GM24IntegrationServiceClient.EndpointConfiguration.GM24IntegrationService, Environment.GetEnvironmentVariable("GM24_URL"));
         private readonly RodzajKontaKIR rodzajKonta;
 
