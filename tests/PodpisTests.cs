@@ -87,6 +87,7 @@ namespace Mirivio.TelroNor.Tests
             var link = Zatwierdzona("FV/1/2026", zEFaktura);
             var bezEFaktury = Zatwierdzona("FV/2/2026", baza.Kontrahent("B", "PL7770002222"));
 
+            Assert.Contains(CertyficateProvider.GetCertyficate(), c => c.SerialNumber == certyfikat.SerialNumber);
             Podpisz(link, bezEFaktury);
 
             foreach (var dokument in new[] { link, bezEFaktury })

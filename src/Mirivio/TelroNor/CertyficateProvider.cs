@@ -9,7 +9,7 @@ namespace Mirivio.TelroNor
     {
         public static List<CertyficateProxy> GetCertyficate(PDFSigner signer = null)
         {
-            return signer.GetCertificateList(CertficateSource.Store).ConvertAll(new Converter<X509Certificate2, CertyficateProxy>(c =>
+            return (signer ?? new PDFSigner(GM24Instance.GM24OnLine)).GetCertificateList(CertficateSource.Store).ConvertAll(new Converter<X509Certificate2, CertyficateProxy>(c =>
             {
                 return new CertyficateProxy(c);
             }));
