@@ -49,7 +49,7 @@ namespace Mirivio.TelroNor
         {
             Tools.CheckLicence(Context.Session);
             var pdf = TelroNorService.GetDocumentImage(Module.Config.Ogólne.Login, Module.Config.Ogólne.Haslo, Module.Config.Ogólne.IdentyfikatorDokumentu(Dokument));
-            var filename = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(Path.GetTempFileName()) + ".pdf");
+            var filename = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ".pdf");
             File.WriteAllBytes(filename, pdf);
             if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
                 Process.Start(new ProcessStartInfo("cmd", $"/c start \"\" \"{filename}\""));

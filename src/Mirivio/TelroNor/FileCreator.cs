@@ -105,7 +105,7 @@ namespace Mirivio.TelroNor
             {
                 ReportResult result = new ReportResult() { Context = _context, Format = ReportResultFormat.PDF, DataType = typeof(DokumentHandlowy) };
                 WybierzZrodloWydruku(DefinicjaGm24, result);
-                var stream = ser.GenerateReport(result);
+                using var stream = ser.GenerateReport(result);
 
                 using (FileStream fs = new FileStream(PdfFile, FileMode.Create, FileAccess.Write))
                 {

@@ -53,7 +53,7 @@ namespace Mirivio.TelroNor
                     withPin = withPinTemp;
 
                 licznik++;
-                TraceInfo.SetProgressBar(20 * licznik);
+                TraceInfo.SetProgressBar(100 * licznik / SignedRows.Length);
             }
 
             var signer = new FileSigner(this.Session, base.Context)
