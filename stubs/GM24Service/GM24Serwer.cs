@@ -42,9 +42,9 @@ namespace GM24Service
             builder.Services.AddSingleton<IGM24IntegrationService>(new GM24IntegrationService(katalog, login, haslo));
             var app = builder.Build();
             ((IApplicationBuilder)app).UseSoapEndpoint<IGM24IntegrationService>(Sciezka, new SoapEncoderOptions(), SoapSerializer.DataContractSerializer);
-            Zaufany(true);
             app.Lifetime.ApplicationStopped.Register(() => Zaufany(false));
             await app.StartAsync();
+            Zaufany(true);
             return app;
         }
 
