@@ -298,7 +298,7 @@ public class TelroNorModule : Mirivio.Business.Module
 			{
 				TelroNorModule.Gm24DefDokHanSchema.KatalogBeforeEdit?.Invoke((Gm24DefDokHanRow)this, ref value);
 				if (value != null) value = value.TrimEnd();
-				if (value.Length > 128) throw new Mirivio.Business.ValueToLongException(this, "Katalog", 128);
+				if (value.Length > Gm24DefDokHanRow.KatalogLength) throw new Mirivio.Business.ValueToLongException(this, "Katalog", Gm24DefDokHanRow.KatalogLength);
 				this.GetEdit(this.record == null);
 				this.record.Katalog = value;
 				TelroNorModule.Gm24DefDokHanSchema.KatalogAfterEdit?.Invoke((Gm24DefDokHanRow)this);
@@ -320,7 +320,7 @@ public class TelroNorModule : Mirivio.Business.Module
 			{
 				TelroNorModule.Gm24DefDokHanSchema.SzablonFakturyBeforeEdit?.Invoke((Gm24DefDokHanRow)this, ref value);
 				if (value != null) value = value.TrimEnd();
-				if (value.Length > 128) throw new Mirivio.Business.ValueToLongException(this, "SzablonFaktury", 128);
+				if (value.Length > Gm24DefDokHanRow.SzablonFakturyLength) throw new Mirivio.Business.ValueToLongException(this, "SzablonFaktury", Gm24DefDokHanRow.SzablonFakturyLength);
 				this.GetEdit(this.record == null);
 				this.record.SzablonFaktury = value;
 				TelroNorModule.Gm24DefDokHanSchema.SzablonFakturyAfterEdit?.Invoke((Gm24DefDokHanRow)this);
@@ -342,7 +342,7 @@ public class TelroNorModule : Mirivio.Business.Module
 			{
 				TelroNorModule.Gm24DefDokHanSchema.SzablonDokumentuBeforeEdit?.Invoke((Gm24DefDokHanRow)this, ref value);
 				if (value != null) value = value.TrimEnd();
-				if (value.Length > 128) throw new Mirivio.Business.ValueToLongException(this, "SzablonDokumentu", 128);
+				if (value.Length > Gm24DefDokHanRow.SzablonDokumentuLength) throw new Mirivio.Business.ValueToLongException(this, "SzablonDokumentu", Gm24DefDokHanRow.SzablonDokumentuLength);
 				this.GetEdit(this.record == null);
 				this.record.SzablonDokumentu = value;
 				TelroNorModule.Gm24DefDokHanSchema.SzablonDokumentuAfterEdit?.Invoke((Gm24DefDokHanRow)this);
