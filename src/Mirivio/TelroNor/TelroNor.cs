@@ -344,7 +344,7 @@ namespace Mirivio.TelroNor
             XmlSerializer xs = new XmlSerializer(Result.GetType());
             StringReader sr = new StringReader(ResultXml);
             Result = (DokumentyUtworzone)xs.Deserialize(sr);
-            return (DokumentyUtworzone)Result;
+            return Result;
         }
         public static DokumentyUtworzoneDokument GetDokumentUtworzony(string ResultXml, int Index)
         {
@@ -362,7 +362,7 @@ namespace Mirivio.TelroNor
             XmlSerializer xs = new XmlSerializer(Result.GetType());
             StringReader sr = new StringReader(ResultXml);
             Result = (StatusyDokumentow)xs.Deserialize(sr);
-            return (StatusyDokumentow)Result;
+            return Result;
         }
         public static StatusyDokumentowDokument GetStatusDokumentu(string ResultXml, int Index)
         {
@@ -381,7 +381,7 @@ namespace Mirivio.TelroNor
             XmlSerializer xs = new XmlSerializer(Result.GetType());
             StringReader sr = new StringReader(ResultXml);
             Result = (Dokumenty)xs.Deserialize(sr);
-            return (Dokumenty)Result;
+            return Result;
         }
 
         public static Formularze GetForms (string ResultXml)
@@ -390,7 +390,7 @@ namespace Mirivio.TelroNor
             XmlSerializer xs = new XmlSerializer(Result.GetType());
             StringReader sr = new StringReader(ResultXml);
             Result = (Formularze)xs.Deserialize(sr);
-            return (Formularze)Result;
+            return Result;
         }
         #endregion
     }
