@@ -30,8 +30,8 @@ namespace Mirivio.TelroNor {
         }
 
         TelroNorService _telroNorService;
-        string _l = "";
-        string _h = "";
+        string _login = "";
+        string _haslo = "";
 
         public void ZmianaStanu(ZmianaStanuDokumentuHandlowegoArgs args) {
             if (args.NowyStan == StanDokumentuHandlowego.Zatwierdzony && !args.PrzedZmianą) {
@@ -39,8 +39,8 @@ namespace Mirivio.TelroNor {
                 if (id != null) {
                     if (_telroNorService == null) {
                         _telroNorService = new TelroNorService(TelroNorModule.GetInstance(args.Dokument).Config.Ogólne.Konto);
-                        _l = TelroNorModule.GetInstance(args.Dokument).Config.Ogólne.Login;
-                        _h = TelroNorModule.GetInstance(args.Dokument).Config.Ogólne.Haslo;
+                        _login = TelroNorModule.GetInstance(args.Dokument).Config.Ogólne.Login;
+                        _haslo = TelroNorModule.GetInstance(args.Dokument).Config.Ogólne.Haslo;
                     }
                     args.Dokument.Session.ServerEvents.Add(new BusEventHandler(archive), new DokumentObcyBusEventArgs(id));
                 }
@@ -49,7 +49,7 @@ namespace Mirivio.TelroNor {
 
         void archive(BusEventArgs args) {
             try {
-                _telroNorService.ArchiveDocuments(_l, _h, new Gm24DocumentID[] { ((args as DokumentObcyBusEventArgs).IdentyfikatoryDokumentuObcego) });
+                _telroNorService.ArchiveDocuments(_login, _haslo, new Gm24DocumentID[] { ((args as DokumentObcyBusEventArgs).IdentyfikatoryDokumentuObcego) });
             } catch(Exception e) {
                 new Log("GreenMail", true).WriteLine(e.Message);
             }
