@@ -83,7 +83,7 @@ namespace Mirivio.TelroNor
             set
             {
                 Kontrahent.EFaktura = value ? Core.EFaktura.Elektroniczna : Core.EFaktura.Brak;
-                WysylkaDokumentow = (WysylkaDokumentow)(value ? 1 : 0);
+                WysylkaDokumentow = value ? WysylkaDokumentow.Załącznik : WysylkaDokumentow.Brak;
             }
         }
 
@@ -107,8 +107,8 @@ namespace Mirivio.TelroNor
 
         public class Proxy
         {
-            readonly Gm24Kontrahent _gm24K;
-            readonly CRM.Kontrahent _k;
+            readonly Gm24Kontrahent _gm24Kontrahent;
+            readonly CRM.Kontrahent _kontrahent;
 
             public Proxy(CRM.Kontrahent Kontrahent, Gm24Kontrahent Gm24Kontrahent)
             {
@@ -118,19 +118,19 @@ namespace Mirivio.TelroNor
                 if (Gm24Kontrahent != null && Kontrahent != Gm24Kontrahent.Kontrahent)
                     throw new InvalidOperationException(CoreTools.Translate("Niepoprawny kontrahent."));
 
-                _k = Kontrahent;
-                _gm24K = Gm24Kontrahent;
+                _kontrahent = Kontrahent;
+                _gm24Kontrahent = Gm24Kontrahent;
             }
 
             public CRM.Kontrahent Kontrahent
-            { get { return _k; } }
+            { get { return _kontrahent; } }
 
             public WysylkaDokumentow WysylkaDokumentow
             {
                 get
                 {
                     if (!Empty)
-                        return _gm24K.WysylkaDokumentow;
+                        return _gm24Kontrahent.WysylkaDokumentow;
                     if (!eFakturaGM24)
                         return TelroNor.WysylkaDokumentow.Brak;
                     else
@@ -143,7 +143,7 @@ namespace Mirivio.TelroNor
                 get
                 {
                     if (!Empty)
-                        return _gm24K.WysylkaDokumentowKod;
+                        return _gm24Kontrahent.WysylkaDokumentowKod;
                     if (!eFakturaGM24)
                         return string.Empty;
                     else
@@ -156,7 +156,7 @@ namespace Mirivio.TelroNor
                 get
                 {
                     if (!Empty)
-                        return _gm24K.WysylkaXml;
+                        return _gm24Kontrahent.WysylkaXml;
                     return false;
                 }
             }
@@ -166,7 +166,7 @@ namespace Mirivio.TelroNor
                 get
                 {
                     if (!Empty)
-                        return _gm24K.eFakturaGM24;
+                        return _gm24Kontrahent.eFakturaGM24;
                     else
                         return Kontrahent.EFaktura == Core.EFaktura.Elektroniczna;
                 }
@@ -176,7 +176,7 @@ namespace Mirivio.TelroNor
             {
                 get
                 {
-                    return _gm24K == null;
+                    return _gm24Kontrahent == null;
                 }
             }
         }
