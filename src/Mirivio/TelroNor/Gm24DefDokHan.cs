@@ -147,17 +147,17 @@ namespace Mirivio.TelroNor
 
 		public List<string> GetListWzorzec()
 		{
-			return this._wzorce ?? (this._wzorce = getReporteTemlates());
+			return this._wzorce ?? (this._wzorce = getReportTemplates());
 		}
 
-		private List<string> getReporteTemlates()
+		private List<string> getReportTemplates()
 		{
 			if (!OldReportMode)
 			{
 				var wzorce = AssemblyAttributes.GetCustom<DxReportAttribute>(dxa => dxa.DataType == typeof (DokumentHandlowy)).Select(
 						dxa => dxa.TemplateType.ToString()).Distinct().ToList();
 
-				return wzorce.ToList();
+				return wzorce;
 			}
 			else
 			{
