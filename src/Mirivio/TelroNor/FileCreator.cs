@@ -123,9 +123,8 @@ namespace Mirivio.TelroNor
             var tmpl = WzorzecWydruku;
             if (DefinicjaGm24.OldReportMode)
             {
-                var ais = tmpl.StartsWith("aspx/") ? AspxSource.Standard : AspxSource.Local;
                 result.TemplateFileName = tmpl;
-                result.TemplateFileSource = ais;
+                result.TemplateFileSource = tmpl.StartsWith("aspx/") ? AspxSource.Standard : AspxSource.Local;
             }
             else
             {
