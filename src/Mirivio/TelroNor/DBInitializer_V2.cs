@@ -25,13 +25,13 @@ namespace Mirivio.TelroNor
                     using (ITransaction t = s.Logout(true))
                     {
                         TelroNorModule module = TelroNorModule.GetInstance(s);
-                        DefXmlNag X = null;
+                        DefXmlNag schemat = null;
                         try
                         {
-                            X = Core.CoreModule.GetInstance(s).DefsXmlNag[new Guid("00000000-0001-0035-0008-000000000000")];
+                            schemat = Core.CoreModule.GetInstance(s).DefsXmlNag[new Guid("00000000-0001-0035-0008-000000000000")];
                         }
                         catch { }
-                        if (X != null)
+                        if (schemat != null)
                         {
                             foreach (DefDokHandlowego def in Handel.HandelModule.GetInstance(s).DefDokHandlowych.WgSymbolu)
                             {
@@ -39,7 +39,7 @@ namespace Mirivio.TelroNor
                                 {
                                     Gm24DefDokHan dd = module.Gm24DefsDokHan.GetGm24DefDokHan(def);
                                     if (dd != null && dd.SchematDanych == null)
-                                        dd.SchematDanych = X;
+                                        dd.SchematDanych = schemat;
                                 }
                             }
                         }
