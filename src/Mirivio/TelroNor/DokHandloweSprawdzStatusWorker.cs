@@ -70,7 +70,7 @@ namespace Mirivio.TelroNor
                 var statusyDokumentow = ResultDeserializer.GetStatusyDokumentow(xml);
                 if (statusyDokumentow != null && statusyDokumentow.Dokument != null && statusyDokumentow.Dokument.Length > 0)
                 {
-                    var hander = HandelModule.GetInstance(Params.Session);
+                    var handel = HandelModule.GetInstance(Params.Session);
 
                     using (ITransaction t = Params.Session.Logout(true))
                     {
@@ -80,7 +80,7 @@ namespace Mirivio.TelroNor
                             if (statusDokumentu != null)
                             {
                                 var status = EStatus(statusDokumentu.Status);
-                                var dokument = Module.Config.Ogólne.DokumentWgIdentyfikatora(hander, statusDokumentu.Identyfikator);
+                                var dokument = Module.Config.Ogólne.DokumentWgIdentyfikatora(handel, statusDokumentu.Identyfikator);
 
                                 if (dokument != null && status > dokument.EDokumentInfo.Status)
                                 {
