@@ -79,14 +79,14 @@ namespace Mirivio.TelroNor
                             transactionId: null,
                             zId_Do: false
                         );
-                        var statusyDokumentow = ResultDeserializer.GetStatusDokumentu(xml, 0);
-                        if (statusyDokumentow != null)
+                        var statusDokumentu = ResultDeserializer.GetStatusDokumentu(xml, 0);
+                        if (statusDokumentu != null)
                         {
-                            var status = DokHandloweSprawdzStatusWorker.EStatus(statusyDokumentow.Status);
+                            var status = DokHandloweSprawdzStatusWorker.EStatus(statusDokumentu.Status);
                             if (status > dokument.EDokumentInfo.Status)
                             {
                                 Date data = Date.Today;
-                                if (DateTime.TryParse(statusyDokumentow.Status.Data, out var date))
+                                if (DateTime.TryParse(statusDokumentu.Status.Data, out var date))
                                     data = new Date(date);
                                 dokument.EDokumentInfo.StatusData = data;
                                 dokument.EDokumentInfo.Status = status;
